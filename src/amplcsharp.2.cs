@@ -1,0 +1,223 @@
+using System;
+using System.Runtime.InteropServices;
+
+public class EnvironmentIteratorPair : IDisposable {
+  private HandleRef swigCPtr;
+  protected bool swigCMemOwn;
+
+  internal EnvironmentIteratorPair(IntPtr cPtr, bool cMemoryOwn) {
+    swigCMemOwn = cMemoryOwn;
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  internal static HandleRef getCPtr(EnvironmentIteratorPair obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+
+  /// <summary>
+  /// Same ownership transfer as in ErrorHandler: throws if not owned, and null gives a zero handle.
+  /// </summary>
+  internal static HandleRef swigRelease(EnvironmentIteratorPair obj) {
+    if (obj != null) {
+      if (!obj.swigCMemOwn)
+        throw new ApplicationException("Cannot release ownership as memory is not owned");
+      HandleRef ptr = obj.swigCPtr;
+      obj.swigCMemOwn = false;
+      obj.Dispose();
+      return ptr;
+    } else {
+      return new HandleRef(null, IntPtr.Zero);
+    }
+  }
+
+  ~EnvironmentIteratorPair() {
+    Dispose(false);
+  }
+
+  public void Dispose() {
+    Dispose(true);
+    GC.SuppressFinalize(this);
+  }
+
+  /// <summary>
+  /// Idempotent: deletes only when owned, then zeroes the handle.
+  /// </summary>
+  protected virtual void Dispose(bool disposing) {
+    lock(this) {
+      if (swigCPtr.Handle != IntPtr.Zero) {
+        if (swigCMemOwn) {
+          swigCMemOwn = false;
+          amplcsharpPINVOKE.delete_EnvironmentIteratorPair(swigCPtr);
+        }
+        swigCPtr = new HandleRef(null, IntPtr.Zero);
+      }
+    }
+  }
+
+  public EnvironmentIteratorPair() : this(amplcsharpPINVOKE.new_EnvironmentIteratorPair__SWIG_0(), true) {
+    // A native failure is queued during the call and rethrown here as a managed exception.
+    if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public EnvironmentIteratorPair(string first, string second) : this(amplcsharpPINVOKE.new_EnvironmentIteratorPair__SWIG_1(first, second), true) {
+    if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  /// <summary>
+  /// A null other is passed as a zero handle.
+  /// </summary>
+  public EnvironmentIteratorPair(EnvironmentIteratorPair other) : this(amplcsharpPINVOKE.new_EnvironmentIteratorPair__SWIG_2(EnvironmentIteratorPair.getCPtr(other)), true) {
+    if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public string first {
+    set {
+      amplcsharpPINVOKE.EnvironmentIteratorPair_first_set(swigCPtr, value);
+      if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+    } 
+    get {
+      string ret = amplcsharpPINVOKE.EnvironmentIteratorPair_first_get(swigCPtr);
+      if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+      return ret;
+    } 
+  }
+
+  public string second {
+    set {
+      amplcsharpPINVOKE.EnvironmentIteratorPair_second_set(swigCPtr, value);
+      if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+    } 
+    get {
+      string ret = amplcsharpPINVOKE.EnvironmentIteratorPair_second_get(swigCPtr);
+      if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+      return ret;
+    } 
+  }
+
+}
+
+public class ErrorHandler : IDisposable {
+  private HandleRef swigCPtr;
+  protected bool swigCMemOwn;
+  private SwigDelegateErrorHandler_0 swigDelegate0;
+  private SwigDelegateErrorHandler_1 swigDelegate1;
+
+  internal ErrorHandler(IntPtr cPtr, bool cMemoryOwn) {
+    swigCMemOwn = cMemoryOwn;
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  internal static HandleRef getCPtr(ErrorHandler obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+
+  /// <summary>
+  /// Hands native ownership to the caller: clears the flag before Dispose so the object is not
+  /// deleted, then returns the handle. Throws if not owned; null gives a zero handle.
+  /// </summary>
+  internal static HandleRef swigRelease(ErrorHandler obj) {
+    if (obj != null) {
+      if (!obj.swigCMemOwn)
+        throw new ApplicationException("Cannot release ownership as memory is not owned");
+      HandleRef ptr = obj.swigCPtr;
+      obj.swigCMemOwn = false;
+      obj.Dispose();
+      return ptr;
+    } else {
+      return new HandleRef(null, IntPtr.Zero);
+    }
+  }
+
+  ~ErrorHandler() {
+    Dispose(false);
+  }
+
+  public void Dispose() {
+    Dispose(true);
+    GC.SuppressFinalize(this);
+  }
+
+  /// <summary>
+  /// The lock keeps an explicit Dispose and the finalizer from both deleting. The handle is zeroed
+  /// afterwards, so repeat calls do nothing; non-owned objects are only detached.
+  /// </summary>
+  protected virtual void Dispose(bool disposing) {
+    lock(this) {
+      if (swigCPtr.Handle != IntPtr.Zero) {
+        if (swigCMemOwn) {
+          swigCMemOwn = false;
+          amplcsharpPINVOKE.delete_ErrorHandler(swigCPtr);
+        }
+        swigCPtr = new HandleRef(null, IntPtr.Zero);
+      }
+    }
+  }
+
+  public ErrorHandler() : this(amplcsharpPINVOKE.new_ErrorHandler(), true) {
+    if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+    // Runs after the native object exists; GetType() gives the most derived type, so the
+    // subclass's overrides are visible here.
+    SwigDirectorConnect();
+  }
+
+  public virtual void error(SELVONEXException arg0) {
+    amplcsharpPINVOKE.ErrorHandler_error(swigCPtr, SELVONEXException.getCPtr(arg0));
+    if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public virtual void warning(SELVONEXException arg0) {
+    amplcsharpPINVOKE.ErrorHandler_warning(swigCPtr, SELVONEXException.getCPtr(arg0));
+    if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  private void SwigDirectorConnect() {
+    if (SwigDerivedClassHasMethod("error", swigMethodTypes0))
+      swigDelegate0 = new SwigDelegateErrorHandler_0(SwigDirectorMethoderror);
+    if (SwigDerivedClassHasMethod("warning", swigMethodTypes1))
+      swigDelegate1 = new SwigDelegateErrorHandler_1(SwigDirectorMethodwarning);
+    // The delegates live in fields so the garbage collector keeps them while native code holds
+    // pointers to them. An unset field passes null for that slot.
+    amplcsharpPINVOKE.ErrorHandler_director_connect(swigCPtr, swigDelegate0, swigDelegate1);
+  }
+
+  private bool SwigDerivedClassHasMethod(string methodName, Type[] methodTypes) {
+    System.Reflection.MethodInfo[] methodInfos = GetType().GetMethods(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+    foreach (System.Reflection.MethodInfo methodInfo in methodInfos) {
+      if (methodInfo.DeclaringType == null || methodInfo.Name != methodName)
+        continue;
+      System.Reflection.ParameterInfo[] parameterInfos = methodInfo.GetParameters();
+      if (parameterInfos.Length != methodTypes.Length)
+        continue;
+      bool parametersMatch = true;
+      for (int i = 0; i < parameterInfos.Length; i++) {
+        if (parameterInfos[i].ParameterType != methodTypes[i]) {
+          parametersMatch = false;
+          break;
+        }
+      }
+      if (!parametersMatch)
+        continue;
+      // True only for an override declared in a subclass, so the native side calls back into C#
+      // just for the methods a subclass replaces; others keep native handling.
+      if (methodInfo.IsVirtual && methodInfo.DeclaringType.IsSubclassOf(typeof(ErrorHandler)) && methodInfo.DeclaringType != methodInfo.GetBaseDefinition().DeclaringType)
+        return true;
+    }
+    return false;
+  }
+
+  private void SwigDirectorMethoderror(IntPtr arg0) {
+    // false: the wrapper does not own the native exception, so disposing it never deletes memory
+    // the caller still holds.
+    error(new SELVONEXException(arg0, false));
+  }
+
+  private void SwigDirectorMethodwarning(IntPtr arg0) {
+    warning(new SELVONEXException(arg0, false));
+  }
+
+  public delegate void SwigDelegateErrorHandler_0(IntPtr arg0);
+  public delegate void SwigDelegateErrorHandler_1(IntPtr arg0);
+
+  private static Type[] swigMethodTypes0 = new Type[] { typeof(SELVONEXException) };
+  private static Type[] swigMethodTypes1 = new Type[] { typeof(SELVONEXException) };
+}
