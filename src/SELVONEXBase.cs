@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using selvonex;
 
 /// <summary>
 /// Wraps one native engine object. The ownership flag decides whether disposing this wrapper

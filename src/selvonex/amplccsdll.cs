@@ -1,5 +1,3 @@
-namespace selvonex {
-
 using System;
 using System.Runtime.InteropServices;
 
@@ -640,5 +638,4 @@ internal class BasicEntityVariable : Entity {
       return ret;
     }
   }
-}
 }

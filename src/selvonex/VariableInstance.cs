@@ -1,0 +1,249 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace selvonex {
+
+/// <summary>
+/// Wraps one native variable instance: its value, bounds, reduced costs, slacks and statuses, read
+/// from the native side on every access.
+/// </summary>
+public class VariableInstance : Instance {
+  private HandleRef swigCPtr;
+
+  internal VariableInstance(IntPtr cPtr, bool cMemoryOwn) : base(amplcsharpPINVOKE.selvonex_VariableInstance_SWIGUpcast(cPtr), cMemoryOwn) {
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  internal static HandleRef getCPtr(VariableInstance obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+
+  protected override void Dispose(bool disposing) {
+    lock(this) {
+      if (swigCPtr.Handle != IntPtr.Zero) {
+        if (swigCMemOwn) {
+          swigCMemOwn = false;
+          amplcsharpPINVOKE.delete_selvonex_VariableInstance(swigCPtr);
+        }
+        swigCPtr = new HandleRef(null, IntPtr.Zero);
+      }
+      base.Dispose(disposing);
+    }
+  }
+
+  public string Status {
+    get {
+      return status();
+    }
+  }
+
+  public string Astatus {
+    get {
+      return astatus();
+    }
+  }
+
+  public string Sstatus {
+    get {
+      return sstatus();
+    }
+  }
+
+  public void Fix() {
+    amplcsharpPINVOKE.selvonex_VariableInstance_Fix__SWIG_0(swigCPtr);
+    if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public void Fix(double value) {
+    amplcsharpPINVOKE.selvonex_VariableInstance_Fix__SWIG_1(swigCPtr, value);
+    if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public void Unfix() {
+    amplcsharpPINVOKE.selvonex_VariableInstance_Unfix(swigCPtr);
+    if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  private string astatus() {
+    string ret = amplcsharpPINVOKE.selvonex_VariableInstance_astatus(swigCPtr);
+    if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  private string sstatus() {
+    string ret = amplcsharpPINVOKE.selvonex_VariableInstance_sstatus(swigCPtr);
+    if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  private string status() {
+    string ret = amplcsharpPINVOKE.selvonex_VariableInstance_status(swigCPtr);
+    if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  public override string ToString() {
+    string ret = amplcsharpPINVOKE.selvonex_VariableInstance_ToString(swigCPtr);
+    if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  public double Value {
+    set {
+      amplcsharpPINVOKE.selvonex_VariableInstance_Value_set(swigCPtr, value);
+      if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+    }
+    get {
+      double ret = amplcsharpPINVOKE.selvonex_VariableInstance_Value_get(swigCPtr);
+      if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+      return ret;
+    }
+  }
+
+  public int Defeqn {
+    get {
+      int ret = amplcsharpPINVOKE.selvonex_VariableInstance_Defeqn_get(swigCPtr);
+      if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+      return ret;
+    }
+  }
+
+  public double Dual {
+    get {
+      double ret = amplcsharpPINVOKE.selvonex_VariableInstance_Dual_get(swigCPtr);
+      if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+      return ret;
+    }
+  }
+
+  public double Init {
+    get {
+      double ret = amplcsharpPINVOKE.selvonex_VariableInstance_Init_get(swigCPtr);
+      if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+      return ret;
+    }
+  }
+
+  public double Init0 {
+    get {
+      double ret = amplcsharpPINVOKE.selvonex_VariableInstance_Init0_get(swigCPtr);
+      if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+      return ret;
+    }
+  }
+
+  public double Lb {
+    get {
+      double ret = amplcsharpPINVOKE.selvonex_VariableInstance_Lb_get(swigCPtr);
+      if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+      return ret;
+    }
+  }
+
+  public double Lb0 {
+    get {
+      double ret = amplcsharpPINVOKE.selvonex_VariableInstance_Lb0_get(swigCPtr);
+      if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+      return ret;
+    }
+  }
+
+  public double Lb1 {
+    get {
+      double ret = amplcsharpPINVOKE.selvonex_VariableInstance_Lb1_get(swigCPtr);
+      if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+      return ret;
+    }
+  }
+
+  public double Lb2 {
+    get {
+      double ret = amplcsharpPINVOKE.selvonex_VariableInstance_Lb2_get(swigCPtr);
+      if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+      return ret;
+    }
+  }
+
+  public double Ub {
+    get {
+      double ret = amplcsharpPINVOKE.selvonex_VariableInstance_Ub_get(swigCPtr);
+      if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+      return ret;
+    }
+  }
+
+  public double Ub0 {
+    get {
+      double ret = amplcsharpPINVOKE.selvonex_VariableInstance_Ub0_get(swigCPtr);
+      if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+      return ret;
+    }
+  }
+
+  public double Ub1 {
+    get {
+      double ret = amplcsharpPINVOKE.selvonex_VariableInstance_Ub1_get(swigCPtr);
+      if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+      return ret;
+    }
+  }
+
+  public double Ub2 {
+    get {
+      double ret = amplcsharpPINVOKE.selvonex_VariableInstance_Ub2_get(swigCPtr);
+      if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+      return ret;
+    }
+  }
+
+  public double Lrc {
+    get {
+      double ret = amplcsharpPINVOKE.selvonex_VariableInstance_Lrc_get(swigCPtr);
+      if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+      return ret;
+    }
+  }
+
+  public double Urc {
+    get {
+      double ret = amplcsharpPINVOKE.selvonex_VariableInstance_Urc_get(swigCPtr);
+      if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+      return ret;
+    }
+  }
+
+  public double Lslack {
+    get {
+      double ret = amplcsharpPINVOKE.selvonex_VariableInstance_Lslack_get(swigCPtr);
+      if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+      return ret;
+    }
+  }
+
+  public double Uslack {
+    get {
+      double ret = amplcsharpPINVOKE.selvonex_VariableInstance_Uslack_get(swigCPtr);
+      if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+      return ret;
+    }
+  }
+
+  public double Rc {
+    get {
+      double ret = amplcsharpPINVOKE.selvonex_VariableInstance_Rc_get(swigCPtr);
+      if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+      return ret;
+    }
+  }
+
+  public double Slack {
+    get {
+      double ret = amplcsharpPINVOKE.selvonex_VariableInstance_Slack_get(swigCPtr);
+      if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+      return ret;
+    }
+  }
+
+}
+
+}
