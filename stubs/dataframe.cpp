@@ -68,7 +68,8 @@ size_t column_of(const DataFrame& f, const char* header) {
 }
 
 void add_column(DataFrame& f, const char* header, std::vector<Variant> values) {
-  if (f.columnIndex(in_str(header)) >= 0) fail(ERR_ARGUMENT, "the data frame already has a column " + in_str(header));
+  if (f.columnIndex(in_str(header)) >= 0)
+    fail(ERR_ARGUMENT, "the data frame already has a column " + in_str(header));
   f.headers.push_back(in_str(header));
   f.columns.resize(f.headers.size() - 1);
   f.columns.push_back(std::move(values));
@@ -89,7 +90,8 @@ void set_column(void* df, const char* header, const T* values, unsigned int n) {
   DataFrame& f = frame(df);
   size_t c = column_of(f, header);
   if (n != f.numRows())
-    fail(ERR_ARGUMENT, "the column needs " + std::to_string(f.numRows()) + " values, not " + std::to_string(n));
+    fail(ERR_ARGUMENT,
+         "the column needs " + std::to_string(f.numRows()) + " values, not " + std::to_string(n));
   if (n && !values) fail(ERR_ARGUMENT, "no values for the column");
   for (size_t i = 0; i < n; ++i) f.columns[c][i] = value_of(values[i]);
 }
@@ -97,7 +99,8 @@ void set_column(void* df, const char* header, const T* values, unsigned int n) {
 // Builds the new rows in a copy, so that a failure leaves the frame as it was.
 DataFrame emptied(const DataFrame& f, size_t nindices) {
   if (f.nindices != nindices || f.headers.size() != nindices + 1)
-    fail(ERR_ARGUMENT, "the data frame must have " + std::to_string(nindices) + " index columns and one value column");
+    fail(ERR_ARGUMENT, "the data frame must have " + std::to_string(nindices) +
+                           " index columns and one value column");
   DataFrame out = f;
   out.columns.assign(f.headers.size(), {});
   return out;
@@ -113,10 +116,12 @@ void set_array(void* df, const I* indices, const V* values, unsigned int n) {
 }
 
 template <class R, class C, class V>
-void set_matrix(void* df, const R* rows, unsigned int nRows, const C* cols, unsigned int nCols, const V* values) {
+void set_matrix(void* df, const R* rows, unsigned int nRows, const C* cols, unsigned int nCols,
+                const V* values) {
   DataFrame& f = frame(df);
   DataFrame out = emptied(f, 2);
-  if ((nRows && !rows) || (nCols && !cols) || (nRows && nCols && !values)) fail(ERR_ARGUMENT, "missing arrays");
+  if ((nRows && !rows) || (nCols && !cols) || (nRows && nCols && !values))
+    fail(ERR_ARGUMENT, "missing arrays");
   for (size_t r = 0; r < nRows; ++r)
     for (size_t c = 0; c < nCols; ++c)
       out.addRow({value_of(rows[r]), value_of(cols[c]), value_of(values[r * nCols + c])});
@@ -141,7 +146,8 @@ Variant* list_item(const std::vector<Variant>* items, long i) {
 
 ListIterator advanced(const ListIterator& it, long n) {
   long pos = long(it.pos) + n;
-  if (!it.items || pos < 0 || size_t(pos) > it.items->size()) fail(ERR_ARGUMENT_RANGE, "iterator out of range");
+  if (!it.items || pos < 0 || size_t(pos) > it.items->size())
+    fail(ERR_ARGUMENT_RANGE, "iterator out of range");
   return ListIterator{it.items, size_t(pos)};
 }
 }  // namespace
@@ -254,7 +260,8 @@ EXPORT void CSharp_DataFrameBase_setValueSWIG__SWIG_0(void* df, void* key, const
 EXPORT void CSharp_DataFrameBase_setValueSWIG__SWIG_1(void* df, unsigned int row, unsigned int col, void* v) {
   guarded_void([&] {
     DataFrame& f = frame(df);
-    if (row >= f.numRows() || col >= f.columns.size()) fail(ERR_ARGUMENT_RANGE, "row or column index out of range");
+    if (row >= f.numRows() || col >= f.columns.size())
+      fail(ERR_ARGUMENT_RANGE, "row or column index out of range");
     f.columns[col][row] = deref<Variant>(v);
   });
 }
