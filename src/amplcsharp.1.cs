@@ -259,8 +259,7 @@ public class Runnable : IDisposable {
 }
 
 /// <summary>
-/// The native message is read through what(). The constructors shown do not pass it to the
-/// exception base.
+/// The native message is read through what(), which Message returns.
 /// </summary>
 public class runtime_error : ApplicationException, IDisposable {
   private HandleRef swigCPtr;
@@ -306,6 +305,12 @@ public class runtime_error : ApplicationException, IDisposable {
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }
+    }
+  }
+
+  public override string Message {
+    get {
+      return what();
     }
   }
 

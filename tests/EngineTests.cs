@@ -80,6 +80,24 @@ public class EngineTests {
   }
 
   [Fact]
+  public void ErrorsInFilesNameTheFileAndUnknownNamesFail() {
+    string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+    File.WriteAllText(file, "param p;\n\nvar x >= ;");
+    using (var engine = new SELVONEX()) {
+      var e = Assert.Throws<SyntaxErrorException>(() => engine.Read(file));
+      Assert.Equal(file, e.SourceName);
+      Assert.Equal(3, e.LineNumber);
+      Assert.Throws<SELVONEXException>(() => engine.GetValue("nothing"));
+      Assert.Throws<SELVONEXException>(() => engine.Eval("let nothing := 1;"));
+    }
+    SELVONEX closed = new SELVONEX();
+    closed.Eval("var v;");
+    var v = closed.GetVariable("v");
+    closed.Dispose();
+    Assert.Throws<SELVONEXException>(() => v.Value);
+  }
+
+  [Fact]
   public void OutputGoesToTheHandlerOrIsReturned() {
     using (var engine = new SELVONEX()) {
       engine.Eval("param p := 3;");

@@ -109,7 +109,7 @@ public class EntityTests {
       Parameter d = engine.GetParameter("d");
       Assert.True(d.HasDefault);
       Assert.Equal(9.0, d.Get(new Tuple("r1")));
-      Assert.Throws<UnsupportedOperationException>(() => engine.GetParameter("e").Set(1.0));
+      Assert.Contains("e", Assert.Throws<UnsupportedOperationException>(() => engine.GetParameter("e").Set(1.0)).Message);
       Assert.Equal(6.0, engine.GetParameter("e").Get());
     }
   }
@@ -236,6 +236,26 @@ public class EntityTests {
       string displayed = engine.GetOutput("display pop;");
       Assert.Contains("rome", displayed);
       Assert.Contains("20", displayed);
+
+      var output = new Recorder();
+      engine.OutputHandler = output;
+      engine.Display(engine.GetParameter("pop"), engine.GetSet("CITIES"));
+      engine.Display("pop", "ship");
+      engine.Show(engine.GetVariable("hub"));
+      engine.Expand(engine.GetConstraint("one"));
+      Assert.Equal(new[] { Kind.DISPLAY, Kind.SHOW, Kind.EXPAND }, output.Kinds.Distinct().ToArray());
+      Assert.Contains("oslo", output.Text);
+      Assert.Contains("var hub binary;", output.Text);
+      Assert.Contains("hub <= 1", output.Text);
+    }
+  }
+
+  class Recorder : OutputHandler {
+    public readonly System.Collections.Generic.List<Kind> Kinds = new System.Collections.Generic.List<Kind>();
+    public string Text = "";
+    public override void output(Kind kind, string msg) {
+      Kinds.Add(kind);
+      Text += msg;
     }
   }
 
@@ -246,6 +266,13 @@ public class EntityTests {
       engine.SetOption("solver_msg", "0");
       string snapshot = engine.Snapshot(file, true, true, true);
       Assert.Equal(snapshot, File.ReadAllText(file));
+      engine.ExportModel(file + ".mod");
+      engine.ExportData(file + ".dat");
+      using (var copy = new SELVONEX()) {
+        copy.Read(file + ".mod");
+        copy.ReadData(file + ".dat");
+        Assert.Equal(engine.ExportData(), copy.ExportData());
+      }
       using (var copy = new SELVONEX()) {
         copy.Read(file);
         Assert.Equal(engine.ExportModel(), copy.ExportModel());

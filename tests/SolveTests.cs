@@ -17,7 +17,10 @@ public class SolveTests {
 
   class Done : Runnable {
     public readonly ManualResetEventSlim Finished = new ManualResetEventSlim();
+    public SELVONEX Engine;
+    public bool BusyWhenCalled;
     public override void run() {
+      BusyWhenCalled = Engine != null && Engine.IsBusy;
       Finished.Set();
     }
   }
@@ -66,10 +69,13 @@ public class SolveTests {
       engine.Solve();
       Assert.Equal("infeasible", engine.GetValue("solve_result"));
       engine.Eval("var u >= 3 <= 1;");
-      Assert.Throws<PresolveException>(() => engine.Solve());
+      Assert.Contains("u", Assert.Throws<PresolveException>(() => engine.Solve()).Message);
       engine.Reset();
       engine.Eval("param k := 2; var t; minimize n: t; s.t. never: k >= 3;");
       Assert.Throws<PresolveException>(() => engine.Solve());
+      engine.GetConstraint("never").Drop();
+      engine.Eval("var w; s.t. round: w * w <= 1;");
+      Assert.Throws<SELVONEXException>(() => engine.Solve());
     }
   }
 
@@ -107,19 +113,44 @@ public class SolveTests {
   }
 
   [Fact]
-  public void SolveAsyncCallsBackItsRunnable() {
+  public void AsynchronousWorkCallsBackItsRunnable() {
+    string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+    File.WriteAllText(Path.Combine(dir, "m.mod"), Production + " param late;");
+    File.WriteAllText(Path.Combine(dir, "d.dat"), "param late := 5;");
     using (var engine = new SELVONEX()) {
-      engine.Eval(Production);
-      var done = new Done();
-      engine.SolveAsync(done);
-      Assert.True(done.Finished.Wait(10000));
-      SpinWait.SpinUntil(() => !engine.IsBusy, 10000);
-      Assert.Equal(12.0, engine.GetObjective("profit").Value, 6);
-      var evaluated = new Done();
-      engine.EvalAsync("param late := 5;", evaluated);
-      Assert.True(evaluated.Finished.Wait(10000));
-      SpinWait.SpinUntil(() => !engine.IsBusy, 10000);
+      engine.Cd(dir);
+      var read = new Done { Engine = engine };
+      engine.ReadAsync("m.mod", read);
+      Assert.True(read.Finished.Wait(10000));
+      Assert.True(read.BusyWhenCalled);
+      Assert.True(SpinWait.SpinUntil(() => !engine.IsBusy, 10000));
+      var data = new Done();
+      engine.ReadDataAsync("d.dat", data);
+      Assert.True(data.Finished.Wait(10000));
+      Assert.True(SpinWait.SpinUntil(() => !engine.IsBusy, 10000));
       Assert.Equal(5.0, engine.GetValue("late"));
+      var solved = new Done();
+      engine.SolveAsync(solved);
+      Assert.True(solved.Finished.Wait(10000));
+      Assert.True(SpinWait.SpinUntil(() => !engine.IsBusy, 10000));
+      Assert.Equal(12.0, engine.GetObjective("profit").Value, 6);
+    }
+  }
+
+  [Fact]
+  public void InterruptStopsTheRunningStatements() {
+    var statements = new System.Text.StringBuilder();
+    for (int i = 0; i < 200000; i++)
+      statements.Append("let count := count + 1;\n");
+    using (var engine = new SELVONEX()) {
+      engine.Eval("param count := 0;");
+      var done = new Done();
+      engine.EvalAsync(statements.ToString(), done);
+      Assert.True(engine.IsBusy);
+      engine.Interrupt();
+      Assert.True(done.Finished.Wait(10000));
+      Assert.True(SpinWait.SpinUntil(() => !engine.IsBusy, 10000));
+      Assert.True((double)engine.GetValue("count") < 200000);
     }
   }
 

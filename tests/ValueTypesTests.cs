@@ -16,7 +16,7 @@ public class ValueTypesTests {
       Assert.Equal((int)env.size(), env.Count());
     }
     using (var plain = new Environment()) {
-      Assert.Equal(System.Environment.GetEnvironmentVariable("PATH"), plain["PATH"]);
+      Assert.Equal(System.Environment.GetEnvironmentVariable("HOME"), plain["HOME"]);
     }
   }
 
