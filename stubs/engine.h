@@ -282,6 +282,8 @@ class Engine {
   void assignParam(Entity& e, const Tuple& key, const Variant& v);
   void assignSet(Entity& e, const Tuple& key, const std::vector<Tuple>& members);
   void assignVar(Entity& e, const Tuple& key, double v);
+  // fixes (at value when given, else at the current value) or unfixes one instance
+  void fixVar(Entity& e, const Tuple& key, bool fix, const double* value);
   std::vector<Tuple> targets(Entity& e, bool subscripted, const std::vector<ExprP>& subs);
   std::string display(Entity& e, const std::string& suffix);
   std::string displayItem(const Expr& e, const std::string& text);

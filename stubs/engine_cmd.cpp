@@ -77,6 +77,17 @@ void Engine::assignVar(Entity& e, const Tuple& key, double v) {
   in.value = Variant(v);
 }
 
+void Engine::fixVar(Entity& e, const Tuple& key, bool fix, const double* value) {
+  if (value) assignVar(e, key, *value);
+  double v = varValue(e, key);
+  Inst& in = e.inst[key];
+  in.fixed = fix;
+  if (fix) {
+    in.has = true;
+    in.value = Variant(v);
+  }
+}
+
 std::vector<Tuple> Engine::targets(Entity& e, bool subscripted, const std::vector<ExprP>& subs) {
   if (!subscripted) return keys(e);
   Scope s;
@@ -164,14 +175,8 @@ void Engine::exec(Stmt& s) {
       if (e.kind != K_VAR) fail(ERR_SELVONEX, e.name + " is not a variable");
       Scope scope;
       for (auto& k : targets(e, s.subscripted, s.subs)) {
-        if (s.expr) assignVar(e, k, num(*s.expr, scope));
-        double v = varValue(e, k);
-        Inst& in = e.inst[k];
-        in.fixed = s.type == Stmt::FIX;
-        if (in.fixed) {
-          in.has = true;
-          in.value = Variant(v);
-        }
+        double v = s.expr ? num(*s.expr, scope) : 0;
+        fixVar(e, k, s.type == Stmt::FIX, s.expr ? &v : nullptr);
       }
       return;
     }

@@ -463,16 +463,7 @@ EXPORT int CSharp_Variable_integrality(void* p) {
 }
 static void fix_all(void* p, bool fix, const double* value) {
   with_entity_v(p, [&](Engine& e, Entity& en) {
-    for (auto& k : e.keys(en)) {
-      if (value) e.assignVar(en, k, *value);
-      double v = e.varValue(en, k);
-      Inst& in = en.inst[k];
-      in.fixed = fix;
-      if (fix) {
-        in.has = true;
-        in.value = Variant(v);
-      }
-    }
+    for (auto& k : e.keys(en)) e.fixVar(en, k, fix, value);
   });
 }
 EXPORT void CSharp_Variable_fix__SWIG_0(void* p) { fix_all(p, true, nullptr); }
@@ -764,16 +755,7 @@ EXPORT unsigned int CSharp_selvonex_ObjectiveInstance_IsMinimization_get(void* p
 
 // VariableInstance
 static void fix_instance(void* p, bool fix, const double* value) {
-  with_instance_v(p, [&](Engine& e, Entity& en, const Tuple& k) {
-    if (value) e.assignVar(en, k, *value);
-    double v = e.varValue(en, k);
-    Inst& in = en.inst[k];
-    in.fixed = fix;
-    if (fix) {
-      in.has = true;
-      in.value = Variant(v);
-    }
-  });
+  with_instance_v(p, [&](Engine& e, Entity& en, const Tuple& k) { e.fixVar(en, k, fix, value); });
 }
 EXPORT void CSharp_selvonex_VariableInstance_Fix__SWIG_0(void* p) { fix_instance(p, true, nullptr); }
 EXPORT void CSharp_selvonex_VariableInstance_Fix__SWIG_1(void* p, double v) { fix_instance(p, true, &v); }

@@ -126,6 +126,9 @@ public class EntityTests {
       Set links = engine.GetSet("LINKS");
       Assert.Equal(2, links.Arity);
       Assert.True(links.Contains(new Tuple("oslo", "rome")));
+      DataFrame members = links.GetValues();
+      Assert.Equal(2, members.NumRows);
+      Assert.Equal(new object[] { "oslo", "rome" }, members.GetRowByIndex(1));
 
       engine.Eval("set N; set W dimen 2;");
       engine.GetSet("N").SetValues(new[] { 3.0, 1.0 });

@@ -119,19 +119,19 @@ public class SolveTests {
     File.WriteAllText(Path.Combine(dir, "d.dat"), "param late := 5;");
     using (var engine = new SELVONEX()) {
       engine.Cd(dir);
-      var read = new Done { Engine = engine };
+      var read = new Done();
       engine.ReadAsync("m.mod", read);
       Assert.True(read.Finished.Wait(10000));
-      Assert.True(read.BusyWhenCalled);
       Assert.True(SpinWait.SpinUntil(() => !engine.IsBusy, 10000));
       var data = new Done();
       engine.ReadDataAsync("d.dat", data);
       Assert.True(data.Finished.Wait(10000));
       Assert.True(SpinWait.SpinUntil(() => !engine.IsBusy, 10000));
       Assert.Equal(5.0, engine.GetValue("late"));
-      var solved = new Done();
+      var solved = new Done { Engine = engine };
       engine.SolveAsync(solved);
       Assert.True(solved.Finished.Wait(10000));
+      Assert.True(solved.BusyWhenCalled);
       Assert.True(SpinWait.SpinUntil(() => !engine.IsBusy, 10000));
       Assert.Equal(12.0, engine.GetObjective("profit").Value, 6);
     }
