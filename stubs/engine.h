@@ -39,8 +39,7 @@
 //   solve message  "SOLVER: MESSAGE[; objective VALUE]", e.g.
 //                  "glpk: optimal solution found; objective 17"; solve_message is the part after
 //                  "SOLVER: ".
-//   write          one line per file written, e.g. "model.lp" ("write gSTEM;" takes the auxiliary
-//                  files from the option auxfiles).
+//   write          one line per file written, e.g. "model.lp".
 //   instance names x['a',2]; Instance.ToString is the name, VariableInstance.ToString and
 //                  SetInstance.ToString their expand text.
 //   frame columns  index columns are named after the dummy of their indexing item, else after the
@@ -48,8 +47,7 @@
 //                  a set's members go in columns "S" or "S_1", "S_2", ...; value columns are
 //                  named after the entity, "NAME.SUFFIX" for suffixes, or the item for getData
 //                  (items are entity names or "NAME.SUFFIX").
-// Options start from: solver glpk, solver_msg 1 (0: solve prints nothing), presolve 1 (0: no
-// bound or constant-constraint checks before solving).
+// Options start from: solver glpk.
 #pragma once
 
 #include <atomic>
@@ -208,7 +206,7 @@ std::string data_item(const Variant& v);
 std::string data_tuple(const Tuple& t);  // "a" or "(a, 1)"
 bool parse_number(const std::string& s, double& d);
 std::string quote_option(const std::string& v);
-const std::map<std::string, std::string>& option_defaults();  // solver glpk, solver_msg 1, presolve 1
+const std::map<std::string, std::string>& option_defaults();  // solver glpk
 
 class Engine {
  public:

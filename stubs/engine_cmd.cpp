@@ -7,8 +7,7 @@
 namespace eng {
 
 const std::map<std::string, std::string>& option_defaults() {
-  static const std::map<std::string, std::string> d = {
-      {"solver", "glpk"}, {"solver_msg", "1"}, {"presolve", "1"}};
+  static const std::map<std::string, std::string> d = {{"solver", "glpk"}};
   return d;
 }
 
@@ -231,7 +230,7 @@ void Engine::exec(Stmt& s) {
     case Stmt::WRITE_TABLE:
       return writeTable(s.name);
     case Stmt::WRITE:
-      return write(s.name, option("auxfiles").value);
+      return write(s.name, "");
   }
 }
 

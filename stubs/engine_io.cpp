@@ -133,7 +133,6 @@ void Engine::writeFile(const std::string& file, const std::string& text) {
 // ---- solving ----
 LpProblem Engine::buildProblem(std::vector<VarKey>& cols, std::vector<std::pair<Entity*, Tuple>>& rows,
                                std::pair<Entity*, Tuple>& obj) {
-  bool presolve = option("presolve").value != "0";
   LpProblem p;
   obj = {nullptr, Tuple()};
   std::string oname = objChosen ? objName : currentObjective();
@@ -162,7 +161,7 @@ LpProblem Engine::buildProblem(std::vector<VarKey>& cols, std::vector<std::pair<
       auto it = c->inst.find(k);
       if (it != c->inst.end() && it->second.dropped) continue;
       ConForm f = conForm(*c, k);
-      if (f.body.t.empty() && presolve) {
+      if (f.body.t.empty()) {
         if (f.lb > 1e-9 || f.ub < -1e-9)
           fail(ERR_PRESOLVE, "constraint " + instName(*c, k) + " cannot hold: its body is constant");
         continue;
@@ -177,7 +176,7 @@ LpProblem Engine::buildProblem(std::vector<VarKey>& cols, std::vector<std::pair<
     for (auto& k : keys(*v)) {
       LpColumn col;
       varBounds(*v, k, col.lb, col.ub, true);
-      if (presolve && col.lb > col.ub + 1e-9)
+      if (col.lb > col.ub + 1e-9)
         fail(ERR_PRESOLVE, "variable " + instName(*v, k) + " has lower bound " + format_number(col.lb) +
                                " > upper bound " + format_number(col.ub));
       VarKey vk{v->name, k};
@@ -246,7 +245,7 @@ void Engine::solve(const std::string& problem, const std::string& solver) {
     if (i < res.rowDual.size()) in.dual = res.rowDual[i];
     if (i < res.rowStatus.size()) in.sstatus = res.rowStatus[i];
   }
-  if (option("solver_msg").value != "0") emit(KIND_SOLVE, name + ": " + solveMessage + "\n");
+  emit(KIND_SOLVE, name + ": " + solveMessage + "\n");
 }
 
 void Engine::write(const std::string& file, const std::string& aux) {

@@ -349,7 +349,7 @@ EXPORT void CSharp_SELVONEXBase_write__SWIG_0(void* p, const char* file, const c
   with_engine_v(p, [&](Engine& e) { handled(e, [&] { e.write(str(file), str(aux)); }); });
 }
 EXPORT void CSharp_SELVONEXBase_write__SWIG_1(void* p, const char* file) {
-  with_engine_v(p, [&](Engine& e) { handled(e, [&] { e.write(str(file), e.option("auxfiles").value); }); });
+  with_engine_v(p, [&](Engine& e) { handled(e, [&] { e.write(str(file), ""); }); });
 }
 
 static std::vector<std::string> arg_names(void* args) {
