@@ -260,3 +260,9 @@ T& deref(void* p) {
 }
 // A string argument from C#; a C# null arrives as a null pointer and reads as "".
 inline std::string in_str(const char* s) { return s ? s : ""; }
+// n strings from C#, each read as in_str reads it
+inline std::vector<std::string> in_strings(const char** a, int n) {
+  std::vector<std::string> r;
+  for (int i = 0; a && i < n; i++) r.push_back(in_str(a[i]));
+  return r;
+}

@@ -12,14 +12,6 @@ using namespace eng;
 
 namespace {
 
-std::string str(const char* s) { return s ? s : ""; }
-
-std::vector<std::string> strings(const char** a, int n) {
-  std::vector<std::string> r;
-  for (int i = 0; a && i < n; i++) r.push_back(str(a[i]));
-  return r;
-}
-
 std::shared_ptr<Engine> engine_of(void* p) {
   auto* h = static_cast<EngineRef*>(p);
   if (!h || !h->e) fail(ERR_ARGUMENT, "null engine");
@@ -55,11 +47,11 @@ void handled(Engine& e, F body) {
 }
 
 std::string snapshot(void* p, const char* file, bool model, bool data, bool opts) {
-  return with_engine(p, std::string(), [&](Engine& e) { return e.snapshot(str(file), model, data, opts); });
+  return with_engine(p, std::string(), [&](Engine& e) { return e.snapshot(in_str(file), model, data, opts); });
 }
 
 Optional<std::string>* option(Engine& e, const char* name) {
-  return new Optional<std::string>(e.option(str(name)));
+  return new Optional<std::string>(e.option(in_str(name)));
 }
 
 }  // namespace
@@ -117,25 +109,25 @@ EXPORT char* CSharp_SELVONEXBase_exportModel__SWIG_0(void* p) {
   return ret_string(with_engine(p, std::string(), [](Engine& e) { return e.exportModel(); }));
 }
 EXPORT void CSharp_SELVONEXBase_exportModel__SWIG_1(void* p, const char* file) {
-  with_engine_v(p, [&](Engine& e) { e.writeFile(str(file), e.exportModel()); });
+  with_engine_v(p, [&](Engine& e) { e.writeFile(in_str(file), e.exportModel()); });
 }
 EXPORT char* CSharp_SELVONEXBase_exportData__SWIG_0(void* p) {
   return ret_string(with_engine(p, std::string(), [](Engine& e) { return e.exportData(); }));
 }
 EXPORT void CSharp_SELVONEXBase_exportData__SWIG_1(void* p, const char* file) {
-  with_engine_v(p, [&](Engine& e) { e.writeFile(str(file), e.exportData()); });
+  with_engine_v(p, [&](Engine& e) { e.writeFile(in_str(file), e.exportData()); });
 }
 
 static void* entity_handle(void* p, const char* name, int kind) {
   return with_engine<void*>(p, nullptr, [&](Engine& e) -> void* {
     auto h = static_cast<EngineRef*>(p)->e;
     if (kind < 0) {
-      Entity* en = e.find(str(name));
-      if (!en || en->kind > K_OBJ) fail(ERR_ARGUMENT, "no entity named " + str(name));
+      Entity* en = e.find(in_str(name));
+      if (!en || en->kind > K_OBJ) fail(ERR_ARGUMENT, "no entity named " + in_str(name));
     } else {
-      e.entityOf(str(name), (Kind)kind);
+      e.entityOf(in_str(name), (Kind)kind);
     }
-    return new EntityRef{h, str(name)};
+    return new EntityRef{h, in_str(name)};
   });
 }
 EXPORT void* CSharp_SELVONEXBase_getEntity(void* p, const char* n) { return entity_handle(p, n, -1); }
@@ -148,7 +140,7 @@ EXPORT void* CSharp_SELVONEXBase_getParameter(void* p, const char* n) { return e
 EXPORT void CSharp_SELVONEXBase_eval(void* p, const char* text) {
   with_engine_v(p, [&](Engine& e) {
     e.stop = false;
-    e.run(str(text), "-", false);
+    e.run(in_str(text), "-", false);
   });
 }
 EXPORT void CSharp_SELVONEXBase_reset(void* p) {
@@ -177,7 +169,7 @@ EXPORT unsigned int CSharp_SELVONEXBase_isBusy(void* p) {
 }
 
 EXPORT void CSharp_SELVONEXBase_solve__SWIG_0(void* p, const char* problem, const char* solver) {
-  with_engine_v(p, [&](Engine& e) { handled(e, [&] { e.solve(str(problem), str(solver)); }); });
+  with_engine_v(p, [&](Engine& e) { handled(e, [&] { e.solve(in_str(problem), in_str(solver)); }); });
 }
 EXPORT void CSharp_SELVONEXBase_solve__SWIG_1(void* p, const char* problem) {
   CSharp_SELVONEXBase_solve__SWIG_0(p, problem, "");
@@ -192,15 +184,15 @@ static void start_async(void* p, Runnable* cb, std::function<void(Engine&)> work
   });
 }
 EXPORT void CSharp_SELVONEXBase_readAsync(void* p, const char* file, void* cb) {
-  std::string f = str(file);
+  std::string f = in_str(file);
   start_async(p, static_cast<Runnable*>(cb), [f](Engine& e) { e.runFile(f, false); });
 }
 EXPORT void CSharp_SELVONEXBase_readDataAsync(void* p, const char* file, void* cb) {
-  std::string f = str(file);
+  std::string f = in_str(file);
   start_async(p, static_cast<Runnable*>(cb), [f](Engine& e) { e.runFile(f, true); });
 }
 EXPORT void CSharp_SELVONEXBase_evalAsync(void* p, const char* text, void* cb) {
-  std::string t = str(text);
+  std::string t = in_str(text);
   start_async(p, static_cast<Runnable*>(cb), [t](Engine& e) { e.run(t, "-", false); });
 }
 EXPORT void CSharp_SELVONEXBase_solveAsync(void* p, void* cb) {
@@ -221,30 +213,30 @@ EXPORT char* CSharp_SELVONEXBase_cd__SWIG_1(void* p, const char* path) {
   return ret_string(with_engine(p, std::string(), [&](Engine& e) {
     char buf[PATH_MAX];
     struct stat st;
-    std::string target = e.path(str(path));
-    if (str(path).empty() || !realpath(target.c_str(), buf) || stat(buf, &st) != 0 || !S_ISDIR(st.st_mode))
-      fail(ERR_SELVONEX, "cannot change directory to " + str(path));
+    std::string target = e.path(in_str(path));
+    if (in_str(path).empty() || !realpath(target.c_str(), buf) || stat(buf, &st) != 0 || !S_ISDIR(st.st_mode))
+      fail(ERR_SELVONEX, "cannot change directory to " + in_str(path));
     e.dir = buf;
     return e.dir;
   }));
 }
 
 EXPORT void CSharp_SELVONEXBase_setOption(void* p, const char* name, const char* value) {
-  with_engine_v(p, [&](Engine& e) { e.setOption(str(name), str(value)); });
+  with_engine_v(p, [&](Engine& e) { e.setOption(in_str(name), in_str(value)); });
 }
 EXPORT void* CSharp_SELVONEXBase_getOption(void* p, const char* name) {
   return with_engine<void*>(p, nullptr, [&](Engine& e) { return option(e, name); });
 }
 EXPORT void* CSharp_SELVONEXBase_getIntOption(void* p, const char* name) {
   return with_engine<void*>(p, nullptr, [&](Engine& e) {
-    Optional<std::string> s = e.option(str(name));
+    Optional<std::string> s = e.option(in_str(name));
     auto* r = new Optional<int>();
     if (s.has) {
       char* end = nullptr;
       long v = strtol(s.value.c_str(), &end, 10);
       if (s.value.empty() || *end) {
         delete r;
-        fail(ERR_SELVONEX, "option " + str(name) + " is not an integer: " + s.value);
+        fail(ERR_SELVONEX, "option " + in_str(name) + " is not an integer: " + s.value);
       }
       r->has = true;
       r->value = (int)v;
@@ -253,12 +245,12 @@ EXPORT void* CSharp_SELVONEXBase_getIntOption(void* p, const char* name) {
   });
 }
 EXPORT void CSharp_SELVONEXBase_setIntOption(void* p, const char* name, int value) {
-  with_engine_v(p, [&](Engine& e) { e.setOption(str(name), std::to_string(value)); });
+  with_engine_v(p, [&](Engine& e) { e.setOption(in_str(name), std::to_string(value)); });
 }
 static bool number_option(Engine& e, const char* name, double& d) {
-  Optional<std::string> s = e.option(str(name));
+  Optional<std::string> s = e.option(in_str(name));
   if (!s.has) return false;
-  if (!parse_number(s.value, d)) fail(ERR_SELVONEX, "option " + str(name) + " is not a number: " + s.value);
+  if (!parse_number(s.value, d)) fail(ERR_SELVONEX, "option " + in_str(name) + " is not a number: " + s.value);
   return true;
 }
 EXPORT void* CSharp_SELVONEXBase_getDblOption(void* p, const char* name) {
@@ -274,7 +266,7 @@ EXPORT void* CSharp_SELVONEXBase_getDblOption(void* p, const char* name) {
   });
 }
 EXPORT void CSharp_SELVONEXBase_setDblOption(void* p, const char* name, double value) {
-  with_engine_v(p, [&](Engine& e) { e.setOption(str(name), format_number(value)); });
+  with_engine_v(p, [&](Engine& e) { e.setOption(in_str(name), format_number(value)); });
 }
 EXPORT void* CSharp_SELVONEXBase_getBoolOption(void* p, const char* name) {
   return with_engine<void*>(p, nullptr, [&](Engine& e) {
@@ -287,7 +279,7 @@ EXPORT void* CSharp_SELVONEXBase_getBoolOption(void* p, const char* name) {
   });
 }
 EXPORT void CSharp_SELVONEXBase_setBoolOption(void* p, const char* name, unsigned int value) {
-  with_engine_v(p, [&](Engine& e) { e.setOption(str(name), value ? "1" : "0"); });
+  with_engine_v(p, [&](Engine& e) { e.setOption(in_str(name), value ? "1" : "0"); });
 }
 EXPORT char* CSharp_SELVONEXBase_getCurrentObjectiveName(void* p) {
   return ret_string(with_engine(p, std::string(), [](Engine& e) { return e.currentObjective(); }));
@@ -296,29 +288,29 @@ EXPORT char* CSharp_SELVONEXBase_getCurrentObjectiveName(void* p) {
 EXPORT void CSharp_SELVONEXBase_read(void* p, const char* file) {
   with_engine_v(p, [&](Engine& e) {
     e.stop = false;
-    e.runFile(str(file), false);
+    e.runFile(in_str(file), false);
   });
 }
 EXPORT void CSharp_SELVONEXBase_readData(void* p, const char* file) {
   with_engine_v(p, [&](Engine& e) {
     e.stop = false;
-    e.runFile(str(file), true);
+    e.runFile(in_str(file), true);
   });
 }
 EXPORT void* CSharp_SELVONEXBase_getValue(void* p, const char* expr) {
-  return with_engine<void*>(p, nullptr, [&](Engine& e) { return (void*)new Variant(e.getValue(str(expr))); });
+  return with_engine<void*>(p, nullptr, [&](Engine& e) { return (void*)new Variant(e.getValue(in_str(expr))); });
 }
 EXPORT char* CSharp_SELVONEXBase_getOutput(void* p, const char* text) {
   return ret_string(with_engine(p, std::string(), [&](Engine& e) {
     e.stop = false;
-    return e.getOutput(str(text));
+    return e.getOutput(in_str(text));
   }));
 }
 
 EXPORT void CSharp_SELVONEXBase_setData__SWIG_0(void* p, void* df, const char* set) {
   with_engine_v(p, [&](Engine& e) {
     if (!df) fail(ERR_ARGUMENT, "null data frame");
-    e.setData(*static_cast<DataFrame*>(df), str(set));
+    e.setData(*static_cast<DataFrame*>(df), in_str(set));
   });
 }
 EXPORT void CSharp_SELVONEXBase_setData__SWIG_1(void* p, void* df) {
@@ -340,16 +332,16 @@ EXPORT char* CSharp_SELVONEXBase_show__SWIG_0(void* p) {
 }
 
 EXPORT void CSharp_SELVONEXBase_readTable(void* p, const char* name) {
-  with_engine_v(p, [&](Engine& e) { handled(e, [&] { e.readTable(str(name)); }); });
+  with_engine_v(p, [&](Engine& e) { handled(e, [&] { e.readTable(in_str(name)); }); });
 }
 EXPORT void CSharp_SELVONEXBase_writeTable(void* p, const char* name) {
-  with_engine_v(p, [&](Engine& e) { handled(e, [&] { e.writeTable(str(name)); }); });
+  with_engine_v(p, [&](Engine& e) { handled(e, [&] { e.writeTable(in_str(name)); }); });
 }
 EXPORT void CSharp_SELVONEXBase_write__SWIG_0(void* p, const char* file, const char* aux) {
-  with_engine_v(p, [&](Engine& e) { handled(e, [&] { e.write(str(file), str(aux)); }); });
+  with_engine_v(p, [&](Engine& e) { handled(e, [&] { e.write(in_str(file), in_str(aux)); }); });
 }
 EXPORT void CSharp_SELVONEXBase_write__SWIG_1(void* p, const char* file) {
-  with_engine_v(p, [&](Engine& e) { handled(e, [&] { e.write(str(file), ""); }); });
+  with_engine_v(p, [&](Engine& e) { handled(e, [&] { e.write(in_str(file), ""); }); });
 }
 
 static std::vector<std::string> arg_names(void* args) {
@@ -374,14 +366,14 @@ EXPORT void CSharp_SELVONEXBase_expand__SWIG_1(void* p, void* args) {
 EXPORT void CSharp_SELVONEXBase_display__SWIG_1(void* p, const char** args, int n) {
   with_engine_v(p, [&](Engine& e) {
     std::string text;
-    for (auto& a : strings(args, n)) text += (text.empty() ? "" : ", ") + a;
+    for (auto& a : in_strings(args, n)) text += (text.empty() ? "" : ", ") + a;
     if (text.empty()) fail(ERR_ARGUMENT, "nothing to display");
     e.stop = false;
     e.run("display " + text + ";", "-", false);
   });
 }
 EXPORT void* CSharp_SELVONEXBase_getData(void* p, const char** args, int n) {
-  return with_engine<void*>(p, nullptr, [&](Engine& e) { return (void*)e.getData(strings(args, n)); });
+  return with_engine<void*>(p, nullptr, [&](Engine& e) { return (void*)e.getData(in_strings(args, n)); });
 }
 
 EXPORT void CSharp_SELVONEXBase_setOutputHandler(void* p, void* h) {
@@ -413,7 +405,7 @@ EXPORT void* CSharp_SELVONEXBase_getParameters(void* p) { return entity_map(p, K
 EXPORT void CSharp_SELVONEXBase_addToPath(const char* dir) {
   guarded_void([&] {
     const char* old = getenv("PATH");
-    std::string path = old && *old ? std::string(old) + ":" + str(dir) : str(dir);
+    std::string path = old && *old ? std::string(old) + ":" + in_str(dir) : in_str(dir);
     setenv("PATH", path.c_str(), 1);
   });
 }

@@ -8,8 +8,6 @@ using namespace eng;
 
 namespace {
 
-std::string str(const char* s) { return s ? s : ""; }
-
 // Objects that C# wraps without ownership live for the rest of the process.
 template <class T>
 T* pooled(const T& v) {
@@ -97,15 +95,9 @@ char* inst_str(void* p, const char* sfx) {
   }));
 }
 
-std::vector<std::string> strings(const char** a, int n) {
-  std::vector<std::string> r;
-  for (int i = 0; a && i < n; i++) r.push_back(str(a[i]));
-  return r;
-}
-
 void* values_frame(void* p, const char** sfx, int n) {
   return with_entity<void*>(p, nullptr,
-                            [&](Engine& e, Entity& en) { return (void*)e.frame(en, strings(sfx, n), true); });
+                            [&](Engine& e, Entity& en) { return (void*)e.frame(en, in_strings(sfx, n), true); });
 }
 
 // Members from a flat list of items, grouped by the set's dimension.
@@ -140,7 +132,7 @@ std::vector<Variant> number_items(const double* v, unsigned int n) {
 }
 std::vector<Variant> string_items(const char** v, unsigned int n) {
   std::vector<Variant> r;
-  for (unsigned int i = 0; i < n; i++) r.push_back(Variant(str(v[i])));
+  for (unsigned int i = 0; i < n; i++) r.push_back(Variant(in_str(v[i])));
   return r;
 }
 
@@ -261,8 +253,8 @@ void* map_get(void* p, const char* name) {
     if (!m) fail(ERR_ARGUMENT, "null map");
     auto e = lock_engine(m->eng);
     std::lock_guard<std::recursive_mutex> g(e->mtx);
-    e->entityOf(str(name), m->kind);
-    return (void*)pooled(EntityRef{m->eng, str(name)});
+    e->entityOf(in_str(name), m->kind);
+    return (void*)pooled(EntityRef{m->eng, in_str(name)});
   });
 }
 void* map_begin(void* p, bool end) {
@@ -351,8 +343,8 @@ EXPORT void CSharp_Entity_setSuffixes(void* p, void* df) {
 static void set_suffix(void* p, const char* name, const Variant& v) {
   with_entity_v(p, [&](Engine& e, Entity& en) {
     require_scalar(e, en);
-    Entity* s = e.find(str(name));
-    if (!s || s->kind != K_SUFFIX) fail(ERR_ARGUMENT, "no suffix named " + str(name));
+    Entity* s = e.find(in_str(name));
+    if (!s || s->kind != K_SUFFIX) fail(ERR_ARGUMENT, "no suffix named " + in_str(name));
     en.inst[Tuple()].suffixes[s->name] = v;
   });
 }
@@ -360,7 +352,7 @@ EXPORT void CSharp_Entity_setSuffix__SWIG_0(void* p, const char* name, double v)
   set_suffix(p, name, Variant(v));
 }
 EXPORT void CSharp_Entity_setSuffix__SWIG_1(void* p, const char* name, const char* v) {
-  set_suffix(p, name, Variant(str(v)));
+  set_suffix(p, name, Variant(in_str(v)));
 }
 EXPORT void CSharp_delete_Entity(void* p) { delete static_cast<EntityRef*>(p); }
 
@@ -619,7 +611,7 @@ EXPORT void CSharp_Parameter_set__SWIG_0(void* p, void* v) {
 }
 EXPORT void CSharp_Parameter_set__SWIG_1(void* p, double v) { set_param(p, nullptr, true, Variant(v)); }
 EXPORT void CSharp_Parameter_set__SWIG_2(void* p, const char* v) {
-  set_param(p, nullptr, true, Variant(str(v)));
+  set_param(p, nullptr, true, Variant(in_str(v)));
 }
 EXPORT void CSharp_Parameter_set__SWIG_3(void* p, void* key, void* v) {
   guarded_void([&] {
@@ -631,7 +623,7 @@ EXPORT void CSharp_Parameter_set__SWIG_4(void* p, void* key, double v) {
   set_param(p, key, false, Variant(v));
 }
 EXPORT void CSharp_Parameter_set__SWIG_5(void* p, void* key, const char* v) {
-  set_param(p, key, false, Variant(str(v)));
+  set_param(p, key, false, Variant(in_str(v)));
 }
 EXPORT void CSharp_Parameter_setValues__SWIG_0(void* p, void* t, const double* v, unsigned int n) {
   with_entity_v(p,
