@@ -146,6 +146,10 @@ public class EntityTests {
       Assert.Equal(2, near.NumInstances);
       Assert.Equal(2, near.Get(new Tuple("oslo")).Size);
       Assert.Equal(new[] { 1, 2 }, near.Select(s => s.Size).ToArray());
+
+      SetInstance oslo = near.Get(new Tuple("oslo"));
+      engine.Close();
+      Assert.Throws<SELVONEXException>(() => oslo.getMembers());
     }
   }
 

@@ -118,7 +118,9 @@ public class SetInstance : Instance, IEnumerable<Tuple> {
   /// Each call returns a new owned vector holding the members at that moment.
   /// </summary>
   public TupleVector getMembers() {
-    return new TupleVector(amplcsharpPINVOKE.selvonex_SetInstance_getMembers(swigCPtr), true);
+    TupleVector ret = new TupleVector(amplcsharpPINVOKE.selvonex_SetInstance_getMembers(swigCPtr), true);
+    if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
   }
 
     /// <summary>
