@@ -1,0 +1,93 @@
+using System;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// Iterator over tables, with the same result ownership as SetIterator: __ref__ and postIncrementBy
+/// return owned wrappers, clone and postIncrement return borrowed ones.
+/// </summary>
+public class TableIterator : IDisposable {
+  private HandleRef swigCPtr;
+  protected bool swigCMemOwn;
+
+  internal TableIterator(IntPtr cPtr, bool cMemoryOwn) {
+    swigCMemOwn = cMemoryOwn;
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  internal static HandleRef getCPtr(TableIterator obj) {
+    if (obj != null) {
+      return obj.swigCPtr;
+    }
+    return new HandleRef(null, IntPtr.Zero);
+  }
+
+  internal static HandleRef swigRelease(TableIterator obj) {
+    if (obj != null) {
+      if (!obj.swigCMemOwn)
+        throw new ApplicationException("Cannot release ownership as memory is not owned");
+      HandleRef ptr = obj.swigCPtr;
+      obj.swigCMemOwn = false;
+      obj.Dispose();
+      return ptr;
+    } else {
+      return new HandleRef(null, IntPtr.Zero);
+    }
+  }
+
+  ~TableIterator() {
+    Dispose(false);
+  }
+
+  public void Dispose() {
+    Dispose(true);
+    GC.SuppressFinalize(this);
+  }
+
+  protected virtual void Dispose(bool disposing) {
+    lock(this) {
+      if (swigCPtr.Handle != IntPtr.Zero) {
+        if (swigCMemOwn) {
+          swigCMemOwn = false;
+          amplcsharpPINVOKE.delete_TableIterator(swigCPtr);
+        }
+        swigCPtr = new HandleRef(null, IntPtr.Zero);
+      }
+    }
+  }
+
+  public bool equals(TableIterator other) {
+    bool ret = amplcsharpPINVOKE.TableIterator_equals(swigCPtr, TableIterator.getCPtr(other));
+    if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  public bool differs(TableIterator other) {
+    bool ret = amplcsharpPINVOKE.TableIterator_differs(swigCPtr, TableIterator.getCPtr(other));
+    if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  public TableIteratorPair __ref__() {
+    TableIteratorPair ret = new TableIteratorPair(amplcsharpPINVOKE.TableIterator___ref__(swigCPtr), true);
+    if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  public TableIterator clone(TableIterator other) {
+    TableIterator ret = new TableIterator(amplcsharpPINVOKE.TableIterator_clone(swigCPtr, TableIterator.getCPtr(other)), false);
+    if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  public TableIterator postIncrement() {
+    TableIterator ret = new TableIterator(amplcsharpPINVOKE.TableIterator_postIncrement(swigCPtr), false);
+    if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  public TableIterator postIncrementBy(int arg0) {
+    TableIterator ret = new TableIterator(amplcsharpPINVOKE.TableIterator_postIncrementBy(swigCPtr, arg0), true);
+    if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+}
