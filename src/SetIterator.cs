@@ -1,6 +1,10 @@
 using System;
 using System.Runtime.InteropServices;
 
+/// <summary>
+/// Iterator over a set. __ref__ and postIncrementBy return owned wrappers; clone and postIncrement
+/// return borrowed ones.
+/// </summary>
 public class SetIterator : IDisposable {
   private HandleRef swigCPtr;
   protected bool swigCMemOwn;
