@@ -4,8 +4,8 @@ using System.Linq;
 using selvonex;
 using Xunit;
 
-// Jobs 1 to 7 and 16: starting and ending the engine, its environment, statements, output, errors,
-// options, values and resets.
+// Starting and ending the engine, its environment, statements, output, errors, options, values and
+// resets.
 public class EngineTests {
   class RecordingOutput : OutputHandler {
     public readonly List<KeyValuePair<Kind, string>> Received = new List<KeyValuePair<Kind, string>>();

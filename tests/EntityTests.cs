@@ -4,8 +4,8 @@ using selvonex;
 using selvonex.Entities;
 using Xunit;
 
-// Jobs 8 to 11, 13 (without solving), 14 and 15: entities and their instances, data for sets and
-// parameters, data frames, changing the model, inspecting it, and saving and restoring it.
+// Entities and their instances, data for sets and parameters, data frames, changing the model
+// without solving, inspecting it, and saving and restoring it.
 public class EntityTests {
   const string Model = @"
     set CITIES;

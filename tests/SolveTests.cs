@@ -5,8 +5,8 @@ using selvonex;
 using selvonex.Entities;
 using Xunit;
 
-// Jobs 12, 13 (with solving), 17 and 18: solving and reading the solution, changing the model
-// between solves, asynchronous work, and tables.
+// Solving and reading the solution, changing the model between solves, asynchronous work, and
+// tables.
 public class SolveTests {
   // maximize 3x + 2y with x + y <= 4 and x + 3y <= 6: optimum 12 at x = 4, y = 0
   const string Production = @"
