@@ -15,9 +15,6 @@ partial class amplcsharpPINVOKE {
   static amplcsharpPINVOKE() {
   }
 
-  [DllImport("selvonex-dotnet-native", EntryPoint="CSharp_delete_ObjectiveIteratorWrapper")]
-  public static extern void delete_ObjectiveIteratorWrapper(HandleRef jarg1);
-
   protected class SWIGExceptionHelper {
     public delegate void ExceptionDelegate(string message);
 

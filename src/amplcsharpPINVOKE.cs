@@ -850,6 +850,9 @@ partial class amplcsharpPINVOKE {
   [DllImport("selvonex-dotnet-native", EntryPoint="CSharp_delete_ObjectiveIteratorPair")]
   public static extern void delete_ObjectiveIteratorPair(HandleRef jarg1);
 
+  [DllImport("selvonex-dotnet-native", EntryPoint="CSharp_delete_ObjectiveIteratorWrapper")]
+  public static extern void delete_ObjectiveIteratorWrapper(HandleRef jarg1);
+
 
   [DllImport("selvonex-dotnet-native", EntryPoint="CSharp_new_ParameterIteratorPair__SWIG_0")]
   public static extern IntPtr new_ParameterIteratorPair__SWIG_0();
