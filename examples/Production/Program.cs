@@ -1,6 +1,5 @@
 using System;
 using selvonex;
-using selvonex.Entities;
 
 // Builds a small production model, gives it data, solves it and prints the plan.
 class Program {
@@ -17,8 +16,7 @@ class Program {
         subject to demand {p in PRODUCTS}: make[p] <= 40;");
 
       engine.GetSet("PRODUCTS").SetValues(new[] { "bands", "coils" });
-      Parameter profit = engine.GetParameter("profit");
-      profit.SetValues(new[] { 25.0, 30.0 });
+      engine.GetParameter("profit").SetValues(new[] { 25.0, 30.0 });
       engine.GetParameter("hours").SetValues(new[] { 0.2, 0.4 });
       engine.GetParameter("available").Set(12.0);
 
