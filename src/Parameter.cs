@@ -45,37 +45,37 @@ class Parameter : BasicEntityParameter {
 
   public DataFrameBase getValues(string[] args, int count) {
     // The returned frame owns its native memory, so the caller is responsible for disposing it.
-    DataFrameBase tmp = new DataFrameBase(amplcsharpPINVOKE.Parameter_getValues(swigCPtr, args, count), true);
+    DataFrameBase ret = new DataFrameBase(amplcsharpPINVOKE.Parameter_getValues(swigCPtr, args, count), true);
     // A native failure does not throw directly but is recorded as pending. Every call must check
     // and rethrow it before using the result.
     if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
-    return tmp;
+    return ret;
   }
 
   public bool isSymbolic() {
-    bool tmp = amplcsharpPINVOKE.Parameter_isSymbolic(swigCPtr);
+    bool ret = amplcsharpPINVOKE.Parameter_isSymbolic(swigCPtr);
     if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
-    return tmp;
+    return ret;
   }
 
   public bool hasDefault() {
-    bool tmp = amplcsharpPINVOKE.Parameter_hasDefault(swigCPtr);
+    bool ret = amplcsharpPINVOKE.Parameter_hasDefault(swigCPtr);
     if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
-    return tmp;
+    return ret;
   }
 
   public selvonex.Variant get() {
     // Each Variant returned here owns its native memory and should be disposed by the caller.
-    selvonex.Variant tmp = new selvonex.Variant(amplcsharpPINVOKE.Parameter_get__SWIG_0(swigCPtr), true);
+    selvonex.Variant ret = new selvonex.Variant(amplcsharpPINVOKE.Parameter_get__SWIG_0(swigCPtr), true);
     if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
-    return tmp;
+    return ret;
   }
 
   public selvonex.Variant get(TupleBase index) {
     // A null index is passed as a zero handle, and the native side decides how to treat it.
-    selvonex.Variant tmp = new selvonex.Variant(amplcsharpPINVOKE.Parameter_get__SWIG_1(swigCPtr, TupleBase.getCPtr(index)), true);
+    selvonex.Variant ret = new selvonex.Variant(amplcsharpPINVOKE.Parameter_get__SWIG_1(swigCPtr, TupleBase.getCPtr(index)), true);
     if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
-    return tmp;
+    return ret;
   }
 
   public void set(selvonex.Variant value) {
