@@ -7,7 +7,7 @@
 
 namespace {
 ExceptionCallback cb_application, cb_argument, cb_range;
-CustomExceptionCallback cb_custom[4];
+CustomExceptionCallback cb_custom[ERR_UNSUPPORTED + 1];
 StringCallback cb_string;
 }  // namespace
 

@@ -204,8 +204,7 @@ void Engine::exec(Stmt& s) {
     case Stmt::OPTION_SHOW: {
       std::string text;
       for (auto& n : s.names) {
-        Optional<std::string> v = option(n);
-        text += "option " + n + " " + quote_option(v.value) + ";\n";
+        text += "option " + n + " " + quote_option(option(n).value) + ";\n";
       }
       return emit(KIND_OPTION, text);
     }

@@ -272,7 +272,7 @@ Variant Engine::eval(const Expr& e, Scope& scope) {
   if (const Variant* d = dummy(e, scope)) return *d;
   if (!e.subscripted && e.suffix.empty()) {
     if (e.str == "solve_result") return Variant(solveResult);
-    if (e.str == "solve_result_num") return Variant((double)solveResultNum);
+    if (e.str == "solve_result_num") return Variant(solveResultNum);
     if (e.str == "solve_message") return Variant(solveMessage);
     if (e.str == "Infinity" && !find(e.str)) return Variant(INFINITY);
   }
@@ -496,7 +496,7 @@ Variant Engine::suffixValue(Entity& e, const Tuple& key, const std::string& sfx)
     }
     if (sfx == "astatus") return Variant(std::string(in && in->dropped ? "drop" : "in"));
     if (sfx == "sstatus") return Variant(std::string("none"));
-    if (sfx == "exitcode") return Variant((double)solveResultNum);
+    if (sfx == "exitcode") return Variant(solveResultNum);
     if (sfx == "message") return Variant(solveMessage);
     if (sfx == "result") return Variant(solveResult);
   }

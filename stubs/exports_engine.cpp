@@ -64,14 +64,14 @@ EXPORT void* CSharp_new_SELVONEXBase__SWIG_0() {
       size_t eq = s.find('=');
       if (eq != std::string::npos) env.vars[s.substr(0, eq)] = s.substr(eq + 1);
     }
-    return (void*)new EngineRef{std::make_shared<Engine>(env)};
+    return new EngineRef{std::make_shared<Engine>(env)};
   });
 }
 
 EXPORT void* CSharp_new_SELVONEXBase__SWIG_1(void* env) {
   return guarded<void*>(nullptr, [&] {
     if (!env) fail(ERR_ARGUMENT, "null environment");
-    return (void*)new EngineRef{std::make_shared<Engine>(*static_cast<Environment*>(env))};
+    return new EngineRef{std::make_shared<Engine>(*static_cast<Environment*>(env))};
   });
 }
 
@@ -241,7 +241,7 @@ EXPORT void* CSharp_SELVONEXBase_getIntOption(void* p, const char* name) {
       r->has = true;
       r->value = (int)v;
     }
-    return (void*)r;
+    return r;
   });
 }
 EXPORT void CSharp_SELVONEXBase_setIntOption(void* p, const char* name, int value) {
@@ -262,7 +262,7 @@ EXPORT void* CSharp_SELVONEXBase_getDblOption(void* p, const char* name) {
       delete r;
       throw;
     }
-    return (void*)r;
+    return r;
   });
 }
 EXPORT void CSharp_SELVONEXBase_setDblOption(void* p, const char* name, double value) {
@@ -275,7 +275,7 @@ EXPORT void* CSharp_SELVONEXBase_getBoolOption(void* p, const char* name) {
     auto* r = new Optional<bool>();
     r->has = has;
     r->value = d != 0;
-    return (void*)r;
+    return r;
   });
 }
 EXPORT void CSharp_SELVONEXBase_setBoolOption(void* p, const char* name, unsigned int value) {
@@ -298,7 +298,7 @@ EXPORT void CSharp_SELVONEXBase_readData(void* p, const char* file) {
   });
 }
 EXPORT void* CSharp_SELVONEXBase_getValue(void* p, const char* expr) {
-  return with_engine<void*>(p, nullptr, [&](Engine& e) { return (void*)new Variant(e.getValue(in_str(expr))); });
+  return with_engine<void*>(p, nullptr, [&](Engine& e) { return new Variant(e.getValue(in_str(expr))); });
 }
 EXPORT char* CSharp_SELVONEXBase_getOutput(void* p, const char* text) {
   return ret_string(with_engine(p, std::string(), [&](Engine& e) {
@@ -373,7 +373,7 @@ EXPORT void CSharp_SELVONEXBase_display__SWIG_1(void* p, const char** args, int 
   });
 }
 EXPORT void* CSharp_SELVONEXBase_getData(void* p, const char** args, int n) {
-  return with_engine<void*>(p, nullptr, [&](Engine& e) { return (void*)e.getData(in_strings(args, n)); });
+  return with_engine<void*>(p, nullptr, [&](Engine& e) { return e.getData(in_strings(args, n)); });
 }
 
 EXPORT void CSharp_SELVONEXBase_setOutputHandler(void* p, void* h) {
@@ -384,16 +384,16 @@ EXPORT void CSharp_SELVONEXBase_setErrorHandler(void* p, void* h) {
 }
 EXPORT void* CSharp_SELVONEXBase_getOutputHandler(void* p) {
   return with_engine<void*>(p, nullptr,
-                            [](Engine& e) { return (void*)(e.out ? e.out : default_output_handler()); });
+                            [](Engine& e) { return (e.out ? e.out : default_output_handler()); });
 }
 EXPORT void* CSharp_SELVONEXBase_getErrorHandler(void* p) {
   return with_engine<void*>(p, nullptr,
-                            [](Engine& e) { return (void*)(e.err ? e.err : default_error_handler()); });
+                            [](Engine& e) { return (e.err ? e.err : default_error_handler()); });
 }
 
 static void* entity_map(void* p, Kind kind) {
   return with_engine<void*>(p, nullptr, [&](Engine&) {
-    return (void*)new EntityMap{static_cast<EngineRef*>(p)->e, kind};
+    return new EntityMap{static_cast<EngineRef*>(p)->e, kind};
   });
 }
 EXPORT void* CSharp_SELVONEXBase_getVariables(void* p) { return entity_map(p, K_VAR); }

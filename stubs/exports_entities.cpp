@@ -97,7 +97,7 @@ char* inst_str(void* p, const char* sfx) {
 
 void* values_frame(void* p, const char** sfx, int n) {
   return with_entity<void*>(p, nullptr,
-                            [&](Engine& e, Entity& en) { return (void*)e.frame(en, in_strings(sfx, n), true); });
+                            [&](Engine& e, Entity& en) { return e.frame(en, in_strings(sfx, n), true); });
 }
 
 // Members from a flat list of items, grouped by the set's dimension.
@@ -194,11 +194,11 @@ bool iter_equal(void* a, void* b) {
   if (at_end(x) || at_end(y)) return at_end(x) == at_end(y);
   return x->pos == y->pos && x->name == y->name;
 }
-void* iter_begin(void* p, bool end) {
+void* iter_new(void* p, bool atEnd) {
   return with_entity<void*>(p, nullptr, [&](Engine& e, Entity& en) {
     auto* it = new InstanceIter{static_cast<EntityRef*>(p)->eng, en.name, nullptr, 0};
-    if (!end) it->keys = std::make_shared<const std::vector<Tuple>>(e.keys(en));
-    return (void*)it;
+    if (!atEnd) it->keys = std::make_shared<const std::vector<Tuple>>(e.keys(en));
+    return it;
   });
 }
 void* iter_next(void* p) {
@@ -206,7 +206,7 @@ void* iter_next(void* p) {
     auto* it = static_cast<InstanceIter*>(p);
     if (!it) fail(ERR_ARGUMENT, "null iterator");
     if (!at_end(it)) it->pos++;
-    return (void*)pooled(*it);
+    return pooled(*it);
   });
 }
 void* iter_instance(void* p) {
@@ -214,20 +214,20 @@ void* iter_instance(void* p) {
     auto* it = static_cast<InstanceIter*>(p);
     if (at_end(it)) fail(ERR_ARGUMENT_RANGE, "the iterator is at the end");
     lock_engine(it->eng);
-    return (void*)new InstanceRef{it->eng, it->name, (*it->keys)[it->pos]};
+    return new InstanceRef{it->eng, it->name, (*it->keys)[it->pos]};
   });
 }
 void* get_scalar(void* p) {
   return with_entity<void*>(p, nullptr, [&](Engine& e, Entity& en) {
     require_scalar(e, en);
-    return (void*)new InstanceRef{static_cast<EntityRef*>(p)->eng, en.name, Tuple()};
+    return new InstanceRef{static_cast<EntityRef*>(p)->eng, en.name, Tuple()};
   });
 }
 void* get_key(void* p, void* key) {
   return with_entity<void*>(p, nullptr, [&](Engine& e, Entity& en) {
     const Tuple& k = key_arg(key);
     e.checkKey(en, k, ERR_ARGUMENT);
-    return (void*)new InstanceRef{static_cast<EntityRef*>(p)->eng, en.name, k};
+    return new InstanceRef{static_cast<EntityRef*>(p)->eng, en.name, k};
   });
 }
 
@@ -254,29 +254,29 @@ void* map_get(void* p, const char* name) {
     auto e = lock_engine(m->eng);
     std::lock_guard<std::recursive_mutex> g(e->mtx);
     e->entityOf(in_str(name), m->kind);
-    return (void*)pooled(EntityRef{m->eng, in_str(name)});
+    return pooled(EntityRef{m->eng, in_str(name)});
   });
 }
-void* map_begin(void* p, bool end) {
+void* map_iter_new(void* p, bool atEnd) {
   return guarded<void*>(nullptr, [&] {
     auto* m = static_cast<EntityMap*>(p);
     if (!m) fail(ERR_ARGUMENT, "null map");
     auto e = lock_engine(m->eng);
     std::lock_guard<std::recursive_mutex> g(e->mtx);
     auto* it = new EntityMapIter{m->eng, m->kind, nullptr, 0};
-    if (!end) {
+    if (!atEnd) {
       std::vector<std::string> names;
       for (Entity* en : e->entitiesOf(m->kind)) names.push_back(en->name);
       it->names = std::make_shared<const std::vector<std::string>>(names);
     }
-    return (void*)it;
+    return it;
   });
 }
 void* map_next(void* p) {
   return guarded<void*>(nullptr, [&] {
     EntityMapIter* it = map_iter(p);
     if (!map_end(it)) it->pos++;
-    return (void*)pooled(*it);
+    return pooled(*it);
   });
 }
 bool map_equal(void* a, void* b) {
@@ -289,7 +289,7 @@ void* map_ref(void* p) {
     EntityMapIter* it = map_iter(p);
     if (map_end(it)) fail(ERR_ARGUMENT_RANGE, "the iterator is at the end");
     lock_engine(it->eng);
-    return (void*)pooled(EntityRef{it->eng, (*it->names)[it->pos]});
+    return pooled(EntityRef{it->eng, (*it->names)[it->pos]});
   });
 }
 
@@ -316,14 +316,14 @@ EXPORT int CSharp_Entity_numInstances(void* p) {
 }
 EXPORT void* CSharp_Entity_getIndexingSets(void* p) {
   return with_entity<void*>(
-      p, nullptr, [](Engine& e, Entity& en) { return (void*)new StringArray{e.indexingTexts(en)}; });
+      p, nullptr, [](Engine& e, Entity& en) { return new StringArray{e.indexingTexts(en)}; });
 }
 EXPORT void* CSharp_Entity_xref(void* p) {
   return with_entity<void*>(
-      p, nullptr, [](Engine& e, Entity& en) { return (void*)new StringArray{e.xrefNames(en.name)}; });
+      p, nullptr, [](Engine& e, Entity& en) { return new StringArray{e.xrefNames(en.name)}; });
 }
 EXPORT void* CSharp_Entity_getValues__SWIG_0(void* p) {
-  return with_entity<void*>(p, nullptr, [](Engine& e, Entity& en) { return (void*)e.frame(en, {}, false); });
+  return with_entity<void*>(p, nullptr, [](Engine& e, Entity& en) { return e.frame(en, {}, false); });
 }
 EXPORT void* CSharp_Entity_getValues__SWIG_1(void* p, const char** sfx, int n) {
   return values_frame(p, sfx, n);
@@ -361,7 +361,7 @@ EXPORT void* CSharp_new_EntityArray(int n) {
     if (n < 0) fail(ERR_ARGUMENT_RANGE, "negative size");
     auto* a = new EntityArray();
     a->items.resize(n);
-    return (void*)a;
+    return a;
   });
 }
 EXPORT void CSharp_EntityArray_setitem(void* p, int i, void* entity) {
@@ -380,7 +380,7 @@ EXPORT void* CSharp_EntityArgs_Factory(void* p, unsigned int n) {
     if (n > (a ? a->items.size() : 0)) fail(ERR_ARGUMENT_RANGE, "count out of range");
     auto* args = new EntityArgs();
     for (unsigned int i = 0; i < n; i++) args->names.push_back(a->items[i].name);
-    return (void*)args;
+    return args;
   });
 }
 EXPORT void CSharp_delete_EntityArgs(void* p) { delete static_cast<EntityArgs*>(p); }
@@ -417,8 +417,8 @@ DELETE_ENTITY(BasicEntityParameter)
 
 // ---- BasicEntity* instances and iterators ----
 #define BASIC_ENTITY(cls)                                                                             \
-  EXPORT void* CSharp_##cls##_begin(void* p) { return iter_begin(p, false); }                         \
-  EXPORT void* CSharp_##cls##_end(void* p) { return iter_begin(p, true); }                            \
+  EXPORT void* CSharp_##cls##_begin(void* p) { return iter_new(p, false); }                           \
+  EXPORT void* CSharp_##cls##_end(void* p) { return iter_new(p, true); }                              \
   EXPORT void* CSharp_##cls##_iterator_postIncrement(void* p) { return iter_next(p); }                \
   EXPORT unsigned int CSharp_##cls##_iterator_equals(void* a, void* b) { return iter_equal(a, b); }   \
   EXPORT unsigned int CSharp_##cls##_iterator_differs(void* a, void* b) { return !iter_equal(a, b); } \
@@ -444,7 +444,7 @@ EXPORT void* CSharp_BasicEntityParameter_iterator_getInstance(void* p) {
     if (at_end(it)) fail(ERR_ARGUMENT_RANGE, "the iterator is at the end");
     auto e = lock_engine(it->eng);
     std::lock_guard<std::recursive_mutex> g(e->mtx);
-    return (void*)new Variant(e->paramValue(e->entity(it->name), (*it->keys)[it->pos]));
+    return new Variant(e->paramValue(e->entity(it->name), (*it->keys)[it->pos]));
   });
 }
 
@@ -549,7 +549,7 @@ EXPORT unsigned int CSharp_Set_arity(void* p) {
   return with_entity(p, 0u, [](Engine& e, Entity& en) { return (unsigned int)e.dimenOf(en); });
 }
 EXPORT void* CSharp_Set_getValues(void* p) {
-  return with_entity<void*>(p, nullptr, [](Engine& e, Entity& en) { return (void*)e.frame(en, {}, false); });
+  return with_entity<void*>(p, nullptr, [](Engine& e, Entity& en) { return e.frame(en, {}, false); });
 }
 EXPORT unsigned int CSharp_Set_size(void* p) {
   return with_entity(p, 0u, [](Engine& e, Entity& en) {
@@ -593,14 +593,14 @@ EXPORT unsigned int CSharp_Parameter_hasDefault(void* p) {
 EXPORT void* CSharp_Parameter_get__SWIG_0(void* p) {
   return with_entity<void*>(p, nullptr, [](Engine& e, Entity& en) {
     require_scalar(e, en);
-    return (void*)new Variant(e.paramValue(en, Tuple()));
+    return new Variant(e.paramValue(en, Tuple()));
   });
 }
 EXPORT void* CSharp_Parameter_get__SWIG_1(void* p, void* key) {
   return with_entity<void*>(p, nullptr, [&](Engine& e, Entity& en) {
     const Tuple& k = key_arg(key);
     e.checkKey(en, k, ERR_ARGUMENT);
-    return (void*)new Variant(e.paramValue(en, k));
+    return new Variant(e.paramValue(en, k));
   });
 }
 EXPORT void CSharp_Parameter_set__SWIG_0(void* p, void* v) {
@@ -660,12 +660,12 @@ EXPORT char* CSharp_selvonex_Instance_expand(void* p) {
 }
 EXPORT void* CSharp_selvonex_Instance_entity(void* p) {
   return with_instance<void*>(p, nullptr, [&](Engine&, Entity& en, const Tuple&) {
-    return (void*)new EntityRef{static_cast<InstanceRef*>(p)->eng, en.name};
+    return new EntityRef{static_cast<InstanceRef*>(p)->eng, en.name};
   });
 }
 EXPORT void* CSharp_selvonex_Instance_key(void* p) {
   return with_instance<void*>(p, nullptr,
-                              [](Engine&, Entity&, const Tuple& k) { return (void*)new Tuple(k); });
+                              [](Engine&, Entity&, const Tuple& k) { return new Tuple(k); });
 }
 #define DELETE_INSTANCE(cls) \
   EXPORT void CSharp_delete_selvonex_##cls(void* p) { delete static_cast<InstanceRef*>(p); }
@@ -691,7 +691,7 @@ EXPORT unsigned int CSharp_selvonex_SetInstance_Contains(void* p, void* t) {
 }
 EXPORT void* CSharp_selvonex_SetInstance_getValues(void* p) {
   return with_instance<void*>(
-      p, nullptr, [](Engine& e, Entity& en, const Tuple& k) { return (void*)members_frame(e, en, k); });
+      p, nullptr, [](Engine& e, Entity& en, const Tuple& k) { return members_frame(e, en, k); });
 }
 EXPORT void CSharp_selvonex_SetInstance_setValues__SWIG_0(void* p, void* df) {
   with_instance_v(p, [&](Engine& e, Entity& en, const Tuple& k) {
@@ -724,7 +724,7 @@ EXPORT void CSharp_selvonex_SetInstance_setValues__SWIG_3(void* p, const char** 
 }
 EXPORT void* CSharp_selvonex_SetInstance_getMembers(void* p) {
   return with_instance<void*>(p, nullptr, [](Engine& e, Entity& en, const Tuple& k) {
-    return (void*)new std::vector<Tuple>(e.members(en, k));
+    return new std::vector<Tuple>(e.members(en, k));
   });
 }
 EXPORT char* CSharp_selvonex_SetInstance_ToString(void* p) { return CSharp_selvonex_Instance_expand(p); }
@@ -814,8 +814,8 @@ CINST_NUM(Val, "val")
 #define ENTITY_MAP(cls)                                                                              \
   EXPORT unsigned int CSharp_##cls##_size(void* p) { return map_size(p); }                           \
   EXPORT void* CSharp_##cls##_getIndex(void* p, const char* name) { return map_get(p, name); }       \
-  EXPORT void* CSharp_##cls##_begin(void* p) { return map_begin(p, false); }                         \
-  EXPORT void* CSharp_##cls##_end(void* p) { return map_begin(p, true); }                            \
+  EXPORT void* CSharp_##cls##_begin(void* p) { return map_iter_new(p, false); }                      \
+  EXPORT void* CSharp_##cls##_end(void* p) { return map_iter_new(p, true); }                         \
   EXPORT void CSharp_delete_##cls(void* p) { delete static_cast<EntityMap*>(p); }                    \
   EXPORT void* CSharp_##cls##_iterator_postIncrement(void* p) { return map_next(p); }                \
   EXPORT unsigned int CSharp_##cls##_iterator_equals(void* a, void* b) { return map_equal(a, b); }   \
