@@ -24,7 +24,8 @@
 //
 // ErrorKind codes below select the callback. C# bool crosses as a 4-byte int (unsigned int here),
 // strings arrive as UTF-8 const char*. No C++ exception crosses the boundary: every entry point
-// runs its body through guarded(), which reports EngineError and std::exception via the callbacks.
+// that can fail runs its body through guarded(), which reports EngineError and std::exception via
+// the callbacks.
 // Directors: OutputHandler, ErrorHandler and Runnable keep the delegates that the C# side passes to
 // *_director_connect, and call them instead of their own behaviour when set.
 #pragma once
@@ -237,7 +238,7 @@ enum LpStatus { LP_SOLVED = 0, LP_INFEASIBLE = 1, LP_UNBOUNDED = 2, LP_FAILURE =
 
 struct LpResult {
   int status = LP_FAILURE;
-  std::string message;  // GLPK's account of the outcome, e.g. "optimal solution found"
+  std::string message;  // solve_lp's account of the outcome, e.g. "optimal solution found"
   double objective = 0;  // includes objectiveConstant
   std::vector<double> columnValue, columnReducedCost;
   std::vector<std::string> columnStatus;  // "bas", "low", "upp", "equ" or "none"
@@ -246,12 +247,13 @@ struct LpResult {
 };
 
 // Solves with the simplex method, or branch and bound when a column is integer; interrupted is
-// polled between iterations and nodes, and a true answer ends the solve with LP_INTERRUPTED.
+// asked before the solve and polled during branch and bound, and a true answer ends the solve with
+// LP_INTERRUPTED.
 LpResult solve_lp(const LpProblem& problem, const std::function<bool()>& interrupted);
-// Writes the problem in GLPK's LP text format to path.
+// Writes the problem in the CPLEX LP format (glp_write_lp) to path.
 void write_lp(const LpProblem& problem, const std::string& path);
 
-// ---- Argument helpers for entry points (appended) ------------------------------------------------
+// ---- Argument helpers for entry points ----------------------------------------------------------
 // The object behind a pointer that C# passed; a null pointer (a C# null) fails with ERR_ARGUMENT.
 template <class T>
 T& deref(void* p) {

@@ -323,8 +323,9 @@ class Engine {
                          std::pair<Entity*, Tuple>& obj);
 };
 
-// A light handle on an entity (Entity, Variable, Set, BasicEntity*, ...), an instance, an
-// iterator or a map; it holds the engine weakly, so it outlives a deleted engine safely.
+// EngineRef owns the engine. The other light handles, on an entity (Entity, Variable, Set,
+// BasicEntity*, ...), an instance, an iterator or a map, hold it weakly, so they outlive a deleted
+// engine safely.
 struct EngineRef {
   std::shared_ptr<Engine> e;
 };

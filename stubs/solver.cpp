@@ -16,8 +16,9 @@ int bound_type(double lb, double ub) {
   return lb == ub ? GLP_FX : GLP_DB;
 }
 
-// A name that GLPK's LP format accepts: letters, digits and '_' only, not starting with a digit,
-// at most 200 characters, and made unique within `used` by a numeric suffix.
+// A name that the CPLEX LP format accepts: letters, digits and '_' only, not starting with a digit,
+// cut to 200 characters before a leading '_' and a numeric suffix that makes it unique within
+// `used` are added.
 std::string lp_name(const std::string& name, std::set<std::string>& used) {
   std::string s = name.substr(0, 200);
   for (char& ch : s)
