@@ -331,9 +331,6 @@ internal class SELVONEXBase : IDisposable {
     return ret;
   }
 
-  /// <summary>
-  /// Sits apart from the other setters, but follows the same call-then-check pattern.
-  /// </summary>
   public void setBoolOption(string name, bool value) {
     amplcsharpPINVOKE.SELVONEXBase_setBoolOption(swigCPtr, name, value);
     if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();

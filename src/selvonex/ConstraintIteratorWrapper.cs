@@ -17,7 +17,7 @@ public class ConstraintIteratorWrapper : System.IDisposable {
   protected bool swigCMemOwn;
 
   internal ConstraintIteratorWrapper(IntPtr cPtr, bool cMemoryOwn) {
-    // Every wrapper in this file follows the same rule: true means Dispose or the finalizer
+    // Every wrapper in this namespace follows the same rule: true means Dispose or the finalizer
     // deletes the native object, and false means the wrapper only forgets the pointer.
     swigCMemOwn = cMemoryOwn;
     swigCPtr = new HandleRef(this, cPtr);
