@@ -384,11 +384,11 @@ EXPORT void CSharp_SELVONEXBase_setErrorHandler(void* p, void* h) {
 }
 EXPORT void* CSharp_SELVONEXBase_getOutputHandler(void* p) {
   return with_engine<void*>(p, nullptr,
-                            [](Engine& e) { return (e.out ? e.out : default_output_handler()); });
+                            [](Engine& e) { return e.out ? e.out : default_output_handler(); });
 }
 EXPORT void* CSharp_SELVONEXBase_getErrorHandler(void* p) {
   return with_engine<void*>(p, nullptr,
-                            [](Engine& e) { return (e.err ? e.err : default_error_handler()); });
+                            [](Engine& e) { return e.err ? e.err : default_error_handler(); });
 }
 
 static void* entity_map(void* p, Kind kind) {
